@@ -64,8 +64,10 @@ namespace ServoTerm4
         /// </summary>
         public static void CloseForm()
         {
-            // Invoke needs the form's handle, so this assumes Application.Run has already created
-            // it.
+            // Invoke needs the form's handle, so this waits until Application.Run on the splash
+            // thread has created it.
+            while (splashForm != null && !splashForm.IsHandleCreated)
+                Thread.Sleep(10);
             if (splashForm != null)
                 splashForm.Invoke(new CloseDelegate(CloseFormInternal));
         }
