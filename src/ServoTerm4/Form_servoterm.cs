@@ -1250,6 +1250,7 @@ namespace ServoTerm4
         // This only arms the counters in timer1_Tick. Nothing is requested from the device until
         // the user presses F1 in the terminal.
         m_backupInIndex = 0;
+        m_backupStartTimeout = 0;
        }
     }//toolStripMenu_Transfer_Recieve_Click
 
@@ -1320,7 +1321,7 @@ namespace ServoTerm4
           m_recTimeoutCounter = 0;
           m_prevBackupIndex = 0;
           // 80 ticks of 500 ms give the 40 seconds. The count grows only while nothing has been
-          // received, and any key pressed in normal state resets it to zero.
+          // received, and each new backup and any key pressed in normal state reset it to zero.
           if (m_backupStartTimeout >= 80)  // Approx. 40 seconds timeout
           {
             // Backup timeout
