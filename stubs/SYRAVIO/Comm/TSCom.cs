@@ -87,7 +87,13 @@ namespace SYRAVIO.Comm
           m_Reader.Join();
           SuperCom.SetOpenPort(CommId, null);
           m_In.Dispose();
-          m_Out.Dispose();
+          try
+          {
+            m_Out.Dispose();
+          }
+          catch (IOException)
+          {
+          }
         }
       }
     }
@@ -113,12 +119,21 @@ namespace SYRAVIO.Comm
       m_Reader.Start();
     }
 
+    // Reads until the port is closed, or until the line is gone (the device closed its end).
     void ReadLoop()
     {
       byte[] buf = new byte[256];
       while (m_Open)
       {
-        int n = m_In.Read(buf, 0, buf.Length);
+        int n;
+        try
+        {
+          n = m_In.Read(buf, 0, buf.Length);
+        }
+        catch (IOException)
+        {
+          return;
+        }
         if (n > 0)
         {
           lock (RxQueue)
@@ -138,10 +153,17 @@ namespace SYRAVIO.Comm
     {
       set
       {
-        if (m_Open)
+        // Bytes for a line that is gone are dropped, as a serial port drops them with no device on it.
+        try
         {
-          m_Out.Write(value, 0, value.Length);
-          m_Out.Flush();
+          if (m_Open)
+          {
+            m_Out.Write(value, 0, value.Length);
+            m_Out.Flush();
+          }
+        }
+        catch (IOException)
+        {
         }
       }
     }
