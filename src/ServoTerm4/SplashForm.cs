@@ -16,12 +16,15 @@ namespace ServoTerm4
         private delegate void CloseDelegate();
         private static SplashForm splashForm;
         private static Label tmpText;
+        // Set by the splash form's Shown event; each new notice clears it.
+        private static volatile bool shown;
         // A static method to show the Spash screen
         public static void ShowSplashScreen()
         {
             // A second call while a notice exists does nothing, so at most one splash thread runs.
             if (splashForm != null) return;
 
+            shown = false;
             splashForm = new SplashForm();
             // The form is created here but its handle is made on the new thread by
             // Application.Run, and that thread owns it from then on.
@@ -55,6 +58,7 @@ namespace ServoTerm4
             splashForm.Controls.Add(tmpText);
 
             if (splashForm == null) return;
+            splashForm.Shown += (sender, e) => shown = true;
             // Blocks this thread in a message loop until the form is closed.
             Application.Run(splashForm);
         }
@@ -64,9 +68,9 @@ namespace ServoTerm4
         /// </summary>
         public static void CloseForm()
         {
-            // Invoke needs the form's handle, so this waits until Application.Run on the splash
-            // thread has created it.
-            while (splashForm != null && !splashForm.IsHandleCreated)
+            // Invoke needs the form's handle, and the splash thread must have finished showing and
+            // focusing its window, so this waits until the form's Shown event has been raised.
+            while (splashForm != null && !shown)
                 Thread.Sleep(10);
             if (splashForm != null)
                 splashForm.Invoke(new CloseDelegate(CloseFormInternal));
