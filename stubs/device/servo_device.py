@@ -35,7 +35,7 @@ def main():
             out = b""
             for b in data:
                 if esc:
-                    esc = False
+                    esc = b == 0x1b
                     if b == ord("P"):
                         out += b"".join(l + b"\r\n" for l in lines)
                     elif b == ord("H"):
