@@ -494,7 +494,7 @@ namespace ServoTerm4
         }
         else if (global::ServoTerm4.Properties.Settings.Default.StopBits == "Two")
         {
-          SCom.StopBits = SYRAVIO.Comm.StopBits.OnePointFive;
+          SCom.StopBits = SYRAVIO.Comm.StopBits.Two;
         }
 
         SCom.ComType = SYRAVIO.Comm.ComType.COMTYPE_RS232;
@@ -766,7 +766,7 @@ namespace ServoTerm4
       }
       else if (global::ServoTerm4.Properties.Settings.Default.StopBits == "Two")
       {
-        SCom.StopBits = SYRAVIO.Comm.StopBits.OnePointFive;
+        SCom.StopBits = SYRAVIO.Comm.StopBits.Two;
       }
 
       Properties.Settings.Default.Save();
@@ -1203,6 +1203,7 @@ namespace ServoTerm4
               Thread.Sleep(m_baudRateDepSleepTime);
               instr = sr.ReadLine();            
             }
+            MessageBox.Show(" File transmitted ", " ", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
           }
           catch
           {
@@ -1216,7 +1217,6 @@ namespace ServoTerm4
             if (fin != null)
               fin.Close();
           }
-            MessageBox.Show(" File transmitted ", " ", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             Cursor.Current = m_oldCursor;
         }
 
@@ -1291,6 +1291,8 @@ namespace ServoTerm4
               // m_backupInIndex never exceeds m_maxBackupBufSize, so the length stays within the
               // buffer.
               fout.Write(m_backupBuf, 0, m_backupInIndex);
+              fout.Close();
+              MessageBox.Show("Backup ready", " ", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             catch
             {
@@ -1301,7 +1303,6 @@ namespace ServoTerm4
               if (fout != null)
                 fout.Close();
             }
-            MessageBox.Show("Backup ready", " ", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
             toolStripMenu_file.Enabled = true;
             toolStripMenu_Transfer.Enabled = true;
@@ -1327,6 +1328,12 @@ namespace ServoTerm4
             // Backup timeout
             timer1.Enabled = false;
             MessageBox.Show("Backup aborted - missed start command (F1)", " ", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+
+            toolStripMenu_file.Enabled = true;
+            toolStripMenu_Transfer.Enabled = true;
+            toolStripMenu_FontSize.Enabled = true;
+            toolStripMenu_Com.Enabled = true;
+            Cursor.Current = m_oldCursor;
 
             m_stateType = stateType.normalState;
             timer1.Enabled = true;

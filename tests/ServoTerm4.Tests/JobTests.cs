@@ -211,7 +211,6 @@ namespace ServoTerm4.Tests
         {
           term.ChooseFile("toolStripMenu_Transfer_Send", "choseRestoreFile", file);
           Assert.Equal("File Open ERROR! ", term.Message());
-          Assert.Equal(" File transmitted ", term.Message());
         }
         Assert.True(term.Done() && MenusEnabled(term));
       }
@@ -260,14 +259,18 @@ namespace ServoTerm4.Tests
         string file = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + ".txt");
         term.ChooseFile("toolStripMenu_Transfer_Recieve", "choseBackupFile", file);
         System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+        // F1 locks the menus; the device does not answer, and the abort gives them back.
+        Assert.True(term.Done());
+        term.Key(Keys.F1);
         Assert.Equal("Backup aborted - missed start command (F1)", term.Message(45000));
         Assert.InRange(watch.Elapsed.TotalSeconds, 38, 42);
+        Assert.True(Term.Wait(() => MenusEnabled(term)));
 
         // The next backup waits its own 40 seconds for F1.
         term.ChooseFile("toolStripMenu_Transfer_Recieve", "choseBackupFile", file);
         Assert.True(term.Done());
         term.Key(Keys.F1);
-        Assert.True(term.Device.WaitFor("\x1bH\x1bP"));
+        Assert.True(term.Device.WaitFor("\x1bH\x1bP\x1bP"));
         term.Device.Send("P1 100\r\n");
         Assert.Equal("Backup ready", term.Message());
         File.Delete(file);
