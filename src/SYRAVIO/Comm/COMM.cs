@@ -146,9 +146,9 @@ namespace SYRAVIO.Comm
         RequestToSend = 0x10,
 
         /// <summary>
-        /// use as handshake type value: 0x0080
+        /// use as handshake type value for RTS/CTS and XON/XOFF handshaking: 0x0090
         /// </summary>
-        RequestToSendXOnXOff = Handshaking.SCOMM_HANDSHAKE_XONXOFF,
+        RequestToSendXOnXOff = (int)Handshaking.SCOMM_HANDSHAKE_RTSXONXOFF,
     }
 
 
@@ -541,12 +541,11 @@ namespace SYRAVIO.Comm
         SCOMM_HANDSHAKE_DSR = 0x20, // 32
 
         // DTR/DSR and XON/XOFF handshaking
-        SCOMM_HANDSHAKE_DTRXONXOFF = 0x90, // 144
+        SCOMM_HANDSHAKE_DTRXONXOFF = 0xA0, // 160
         /// <summary>
-        /// 0x90 is the RTS/CTS plus XON/XOFF value; 0x20 | 0x80 would be 0xA0, so these names map
-        /// to the same value as RTSXONXOFF.
+        /// Same value as SCOMM_HANDSHAKE_DTRXONXOFF, 0x20 | 0x80 = 0xA0.
         /// </summary>
-        SCOMM_HANDSHAKE_DSRXONXOFF = 0x90, // 144
+        SCOMM_HANDSHAKE_DSRXONXOFF = 0xA0, // 160
     }
 
     // Output FIFO controls
