@@ -232,7 +232,7 @@ namespace ServoTerm4
               // byte, each offset by 32. glOnTerminal arms both flags on cfVT52GOTOXY, so the
               // first byte after that is taken as the row. Example: bytes 37 then 42 give row 5,
               // column 10.
-              m_YPos = (Int16)cch - m_YPosOffset;
+              m_YPos = cch - m_YPosOffset;
               m_ReadY = false;
               bWriteCharacterOnTerminal = false;
             }
@@ -240,7 +240,7 @@ namespace ServoTerm4
             {
               // The column byte comes second. The cursor moves only once both bytes are in, and
               // neither byte is written to the screen.
-              m_XPos = (Int16)cch - m_XPosOffset;
+              m_XPos = cch - m_XPosOffset;
               MyVideo.GotoXY(m_XPos, m_YPos);
               m_ReadX = false;
               bWriteCharacterOnTerminal = false;
@@ -262,10 +262,8 @@ namespace ServoTerm4
     //
     public static void glOnComm(OnCommEventArgs e)
     {
-      OnCommEventCode EventCode = e.EventCode;
-
       e.RetCode = 0;
-      if ((EventCode & SYRAVIO.Comm.OnCommEventCode.SCOMM_EV_RECEIVE) ==
+      if ((e.EventCode & SYRAVIO.Comm.OnCommEventCode.SCOMM_EV_RECEIVE) ==
             SYRAVIO.Comm.OnCommEventCode.SCOMM_EV_RECEIVE)
       {
         // EventCode is a set of flags. Only the receive bit wakes the worker, and other events are
@@ -286,7 +284,6 @@ namespace ServoTerm4
       MyVideo.OnTerminal(e);
 
       SuperCom.TVT52ACTION Function = (SYRAVIO.Comm.SuperCom.TVT52ACTION)e.EventCode;
-      Int32 ScrPos = e.ScrPos;
 
       switch (Function)
       {
@@ -329,9 +326,6 @@ namespace ServoTerm4
       int ComId;
       ComId = ((MYSCOM)ObjParam).CommId;
 
-      WaitHandle[] waitHandleArr;
-      waitHandleArr = new WaitHandle[1] { signal_run };
-      
         // This runs on the worker thread before the first read, so the terminal callback is in
         // place before any byte is processed.
         InitTermEmulation(ComId);
@@ -342,7 +336,7 @@ namespace ServoTerm4
       {
               HandleTerminalInput(ComId);
               // Wait
-              waitHandleArr[0].WaitOne();
+              signal_run.WaitOne();
       }
     }// TermThreadProc
     //---------------------------------------------------------------------------
@@ -352,9 +346,7 @@ namespace ServoTerm4
       // Each Output assignment carries one byte. Bytes are dropped silently when no port is open.
       if (SCom != null && SCom.PortOpen == true)
       {
-                byte[] bChar = new byte[1];
-                bChar[0] = cch;
-                SCom.Output = bChar;
+                SCom.Output = new byte[] { cch };
       }
     }
 
@@ -547,7 +539,6 @@ namespace ServoTerm4
     private void HandleSpecialKey_VT52(KeyEventArgs e)
     {
       SuperCom.TVT52TERMCMD VT52CmdId = SuperCom.TVT52TERMCMD.tcVT52NONE;
-      byte[] Cmd = new byte[20];
       // Every key is marked handled by default, so the read-only TextBox never acts on it by
       // itself.
       e.Handled = true;
@@ -712,7 +703,7 @@ namespace ServoTerm4
     //---------------------------------------------------------
     private void txtTerm_KeyPress(object sender, KeyPressEventArgs e)
     {
-      Char ch = Convert.ToChar(e.KeyChar);
+      Char ch = e.KeyChar;
       // Only printable ASCII 0x20 to 0x7E is sent from here, and control characters come from
       // HandleSpecialKey_VT52. The event is always marked handled so the TextBox shows nothing by
       // itself.
