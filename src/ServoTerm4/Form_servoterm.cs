@@ -457,7 +457,7 @@ namespace ServoTerm4
       markChoicesOnToolstrip();
       // Activate Terminal COM port
 
-      if (SYRAVIO.Comm.SuperCom.ComPortPresent(Com) == 1)
+      if (SYRAVIO.Comm.SuperCom.ComPortPresent(Com) == (int)PortPresent.SCOMM_PORT_AVAILABLE_READY)
       {
 
         if (SCom == null)
@@ -693,7 +693,7 @@ namespace ServoTerm4
             break;
         }//switch (e.KeyCode)
       }//if (m_stateType == stateType.normalState)
-      if (VT52CmdId != 0)
+      if (VT52CmdId != SuperCom.TVT52TERMCMD.tcVT52NONE)
       {
         TranslateAndSendVT52Cmd(VT52CmdId, 1);
       }   
@@ -1353,7 +1353,7 @@ namespace ServoTerm4
       // when nothing is selected yet.
       for (Cnt = 0; Cnt < 31; Cnt++)
       {
-        if (SYRAVIO.Comm.SuperCom.ComPortPresent(Cnt) == 1)
+        if (SYRAVIO.Comm.SuperCom.ComPortPresent(Cnt) == (int)PortPresent.SCOMM_PORT_AVAILABLE_READY)
         {
 
           ComPortList.Items.Add("COM" + (Cnt + 1).ToString());
