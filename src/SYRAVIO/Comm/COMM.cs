@@ -99,7 +99,7 @@ namespace SYRAVIO.Comm
         SCOMM_EV_TRIGGER = (1 << 27),
 
         // Transmission with error in 3964 protocol
-        SCOMM_EV_3964 = unchecked((int)(1 << 31)),
+        SCOMM_EV_3964 = (1 << 31),
 
         // Alias
         SCOMM_EV_RLSD = 32,
