@@ -127,7 +127,7 @@ namespace ServoTerm4
         m_Term.ScrollToCaret();
       }// UpdateVideo
             
-    }// class CMyVideo
+    }// class CMyTermVideo
 
 
     //---------------------------------------------------------------------
@@ -257,7 +257,7 @@ namespace ServoTerm4
  
 
     //---------------------------------------------------------------------------
-    // gloOnComm  
+    // glOnComm
     //
     //
     public static void glOnComm(OnCommEventArgs e)
@@ -338,7 +338,7 @@ namespace ServoTerm4
               // Wait
               signal_run.WaitOne();
       }
-    }// TermThreadProc
+    }// TermThread
     //---------------------------------------------------------------------------
 
     public void SendChar(byte cch)
